@@ -90,6 +90,34 @@ namespace BelvaNo.Extensions.Tests
         }
 
         [Fact]
+        public void SliceWithPositiveAndNegativeEnd()
+        {
+            int[] digits = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 };
+            Assert.Equal(new[] { 2, 3, 4 }, digits.Slice(2, 5));
+            Assert.Equal(new[] { 2, 3, 4, 5, 6, 7, 8 }, digits.Slice(2, -1));
+            Assert.Equal(new[] { 6, 7, 8 }, digits.Slice(6, -1));
+            Assert.Equal(new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8 }, digits.Slice(0, -1));
+        }
+
+        [Fact]
+        public void PadLeftWithSpacing()
+        {
+            Assert.Equal("004200", "42".PadLeftWithSpacing(6, 2, '0'));
+            Assert.Equal("123400", "123456".PadLeftWithSpacing(6, 2, '0'));
+        }
+
+        [Fact]
+        public void AlphanumericAndNumberChecks()
+        {
+            Assert.True("ab12".IsAlphanumeric());
+            Assert.False("a-b".IsAlphanumeric());
+            foreach (string number in new[] { "-1.5", ".5", "-.5", "5", "-5" })
+                Assert.True(number.IsNumber(), number);
+            foreach (string notNumber in new[] { "-", "1.", "1-2", "1..5", "", "1a" })
+                Assert.False(notNumber.IsNumber(), notNumber);
+        }
+
+        [Fact]
         public void RemoveAndFilterWords()
         {
             Assert.Equal("ac", "a-b-c".Remove("-", "b"));

@@ -68,9 +68,8 @@ namespace BelvaNo.Extensions.LinqExtensions
         {
             if (end < 0)
             {
-                // A negative end counts from the back, e.g. length 10, start 2, end -1 gives
-                // 10-2+1-1 = 8.
-                end = array.Length - start - end - 1;
+                // A negative end counts from the back, e.g. length 10, end -1 gives 10-1 = 9.
+                end = array.Length + end;
             }
             // End is exclusive; len below zero makes the array constructor throw.
             int len = end - start;

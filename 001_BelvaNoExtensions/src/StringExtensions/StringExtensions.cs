@@ -9,9 +9,9 @@ namespace BelvaNo.Extensions.StringExtensions
     {
         public static string PadLeftWithSpacing(this string value, int padLength, int spacing, char padChar)
         {
-            // PadLeft never shortens, so padLength below value.Length keeps the front characters
-            // and drops the tail.
-            string paddedValue = value.PadLeft(padLength, padChar);
+            // PadLeft never shortens, so padLength - spacing below value.Length keeps the front
+            // characters and drops the tail.
+            string paddedValue = value.PadLeft(padLength - spacing, padChar);
 
             // Keeps padLength - spacing characters, then adds spacing pad characters, e.g. "42",
             // 6, 2, '0' gives "004200".
@@ -59,7 +59,7 @@ namespace BelvaNo.Extensions.StringExtensions
             var multipleDashesRegex = new Regex("[0-9]*[-][0-9]*[-][0-9]*");
             // Needs a digit at the end or a single sign/digit start, e.g. "-1.5" and ".5" pass,
             // "1." and "-" fail.
-            var invalidNumberFormat = new Regex(@"(^([-]|[.]|[-.]|[0-9])[0-9]*[.]*[0-9]+$)|(^([-]|[0-9])[0-9]*$)");
+            var invalidNumberFormat = new Regex(@"(^([-]|[.]|[-.]|[0-9])[0-9]*[.]*[0-9]+$)|(^[-]?[0-9]+$)");
 
             return (!containsNonNumbersRegex.IsMatch(value) && !multipleDecimalsRegex.IsMatch(value) && !multipleDashesRegex.IsMatch(value) && invalidNumberFormat.IsMatch(value));
         }

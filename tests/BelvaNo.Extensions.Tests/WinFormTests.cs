@@ -33,7 +33,6 @@ namespace BelvaNo.Extensions.Tests
                 ranOn = Thread.CurrentThread.ManagedThreadId;
                 f.Text = "changed";
                 f.ThreadSafeAction(g => ranAtOnce = true);
-                ranAtOnce &= ranOn == formThread;
             });
             Assert.Equal(formThread, ranOn);
             Assert.Equal("changed", form.Text);

@@ -22,9 +22,8 @@ namespace BelvaNo.Extensions.NLogExtensions
                 EventLog.WriteEntry(loggerName, "Failed to start logger. Error: \n" + (e.InnerException ?? e).Message);
                 if (catchBehavior != null)
                 {
-                    // Only the inner exception is passed on, so the handler gets null when the
-                    // failure has none.
-                    catchBehavior(e.InnerException);
+                    // The inner exception is passed on, or the failure itself when it has none.
+                    catchBehavior(e.InnerException ?? e);
                 }
                 else
                 {
@@ -48,7 +47,7 @@ namespace BelvaNo.Extensions.NLogExtensions
                 // Without a handler the failure is swallowed silently.
                 if (catchBehavior != null)
                 {
-                    catchBehavior(e.InnerException);
+                    catchBehavior(e.InnerException ?? e);
                 }
             }
 

@@ -60,6 +60,11 @@ namespace FileBound.Business
 
         public GroupFilter Filter { get; } = new GroupFilter();
 
+        public int Count
+        {
+            get { return filled.Count; }
+        }
+
         public Group this[int index]
         {
             get { return filled[index]; }

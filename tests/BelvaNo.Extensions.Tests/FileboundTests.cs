@@ -1,4 +1,3 @@
-using System;
 using BelvaNo.Extensions.Filebound;
 using FileBound;
 using FileBound.Business;
@@ -25,13 +24,13 @@ namespace BelvaNo.Extensions.Tests
         }
 
         [Fact]
-        public void FindGroupReturnsGroupOfThatNameOrThrows()
+        public void FindGroupReturnsGroupOfThatNameOrNull()
         {
             var admins = new Group { Name = "Admins" };
             Store.Groups.AddRange(new[] { new Group { Name = "Users" }, admins, new Group { Name = "Guests" } });
             var business = new Standard();
             Assert.Same(admins, business.FindGroup("Admins"));
-            Assert.Throws<ArgumentOutOfRangeException>(() => business.FindGroup("Nobody"));
+            Assert.Null(business.FindGroup("Nobody"));
         }
     }
 }

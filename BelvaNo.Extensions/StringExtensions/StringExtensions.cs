@@ -59,9 +59,9 @@ namespace BelvaNo.Extensions.StringExtensions
             var multipleDashesRegex = new Regex("[0-9]*[-][0-9]*[-][0-9]*");
             // Needs a digit at the end or a single sign/digit start, e.g. "-1.5" and ".5" pass,
             // "1." and "-" fail.
-            var invalidNumberFormat = new Regex(@"(^([-]|[.]|[-.]|[0-9])[0-9]*[.]*[0-9]+$)|(^[-]?[0-9]+$)");
+            var validNumberFormat = new Regex(@"(^([-]|[.]|[-.]|[0-9])[0-9]*[.]*[0-9]+$)|(^[-]?[0-9]+$)");
 
-            return (!containsNonNumbersRegex.IsMatch(value) && !multipleDecimalsRegex.IsMatch(value) && !multipleDashesRegex.IsMatch(value) && invalidNumberFormat.IsMatch(value));
+            return (!containsNonNumbersRegex.IsMatch(value) && !multipleDecimalsRegex.IsMatch(value) && !multipleDashesRegex.IsMatch(value) && validNumberFormat.IsMatch(value));
         }
 
         public static string Right(this string s, int length)
